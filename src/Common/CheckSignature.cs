@@ -42,9 +42,11 @@ namespace Corn.Common
             var arr = new[] { token, timestamp, nonce }.OrderBy(z => z).ToArray();
             var arrString = string.Join("", arr);
 
-            var sha1 = SHA1.Create();
-
-            var sha1Arr = sha1.ComputeHash(Encoding.UTF8.GetBytes(arrString));
+            byte[] sha1Arr;
+            using (var sha1 = SHA1.Create())
+            {
+                sha1Arr = sha1.ComputeHash(Encoding.UTF8.GetBytes(arrString));
+            }
             var enText = new StringBuilder();
 
             foreach (var b in sha1Arr)

@@ -1,4 +1,5 @@
 using System;
+using System.Configuration;
 using System.Web.Mvc;
 using Corn.Common;
 
@@ -8,9 +9,9 @@ namespace Corn.Controllers
     {
         /// <summary>
         /// This value must equal the token configured on the platform, or every signature check
-        /// fails.
+        /// fails. It is read from the "Token" setting in Web.config.
         /// </summary>
-        public const string Token = "corn";
+        public static readonly string Token = ConfigurationManager.AppSettings["Token"];
 
         public ActionResult Index()
         {

@@ -17,10 +17,11 @@ namespace Corn.Tests
     /// </summary>
     public class HomeControllerTests
     {
-        // sha1 over the sorted "1700000000", "abc" and "corn", worked out with sha1sum.
+        // sha1 over the sorted "1700000000", "abc" and "corn-tests" (the Token setting in
+        // App.config), worked out with sha1sum.
         private const string Timestamp = "1700000000";
         private const string Nonce = "abc";
-        private const string Signature = "4dea45520c675136a3e48895fcec89bc33a0abbd";
+        private const string Signature = "a20d1553fd10d00d19ddaefa6084cf02b552338a";
 
         #region 辅助
         private class BodyRequest : HttpRequestBase
