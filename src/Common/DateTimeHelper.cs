@@ -11,9 +11,8 @@ namespace Corn.Common
 
         public static DateTime GetDateTimeFromXml(long dateTimeFromXml)
         {
-            // Example: 0 becomes 1970-01-01 08:00, because 28800 seconds is 8 hours and one second
-            // is 10,000,000 ticks.
-            return BaseTime.AddTicks((dateTimeFromXml + 28800) * 10000000);//28800=8小时，将标准时间转换为北京时间，方便观察。
+            // Example: 0 becomes 1970-01-01 08:00, because 28800 seconds is 8 hours.
+            return BaseTime.AddTicks((dateTimeFromXml + 28800) * TimeSpan.TicksPerSecond);//28800=8小时，将标准时间转换为北京时间，方便观察。
         }
         public static DateTime GetDateTimeFromXml(string dateTimeFromXml)
         {
@@ -22,7 +21,7 @@ namespace Corn.Common
         public static long GetWeixinDateTime(DateTime dateTime)
         {
             // The inverse of GetDateTimeFromXml, so the two calls round-trip whole seconds.
-            return (dateTime.Ticks - BaseTime.Ticks) / 10000000 - 28800;
+            return (dateTime.Ticks - BaseTime.Ticks) / TimeSpan.TicksPerSecond - 28800;
         }
     }
 }
