@@ -91,8 +91,7 @@ namespace Corn.Common
         {
             _document = document;
             //反射为所有属性赋值
-            var msg = this;
-            PropertyInfo[] propertyInfos = msg.GetType().GetProperties();
+            PropertyInfo[] propertyInfos = this.GetType().GetProperties();
             var root = document.Root;
             foreach (PropertyInfo pInfo in propertyInfos)
             {
@@ -107,7 +106,7 @@ namespace Corn.Common
                             {
                                 // CreateTime in the XML is a count of seconds, and a non-numeric
                                 // value throws FormatException.
-                                pInfo.SetValue(msg, DateTimeHelper.GetDateTimeFromXml(root.Element(pName).Value), null);
+                                pInfo.SetValue(this, DateTimeHelper.GetDateTimeFromXml(root.Element(pName).Value), null);
                                 break;
                             }
                         case "Boolean":
@@ -116,24 +115,24 @@ namespace Corn.Common
                                 // Boolean falls to default and fails, because a string cannot be
                                 // set on a bool property.
                                 if (pName == "FuncFlag")
-                                    pInfo.SetValue(msg, root.Element(pName).Value == "1" ? true : false, null);
+                                    pInfo.SetValue(this, root.Element(pName).Value == "1" ? true : false, null);
                                 else
                                     goto default;
                                 break;
                             }
                         case "Int32":
                             {
-                                pInfo.SetValue(msg, int.Parse(root.Element(pName).Value), null);
+                                pInfo.SetValue(this, int.Parse(root.Element(pName).Value), null);
                                 break;
                             }
                         case "Int64":
                             {
-                                pInfo.SetValue(msg, long.Parse(root.Element(pName).Value), null);
+                                pInfo.SetValue(this, long.Parse(root.Element(pName).Value), null);
                                 break;
                             }
                         case "Double":
                             {
-                                pInfo.SetValue(msg, double.Parse(root.Element(pName).Value), null);
+                                pInfo.SetValue(this, double.Parse(root.Element(pName).Value), null);
                                 break;
                             }
                         // MsgType is a get-only computed property per subclass, so it must be
@@ -145,7 +144,7 @@ namespace Corn.Common
                         // type not listed here throws when its element is present.
                         default:
                             {
-                                pInfo.SetValue(msg, root.Element(pName).Value, null);
+                                pInfo.SetValue(this, root.Element(pName).Value, null);
                                 break;
                             }
                     }
